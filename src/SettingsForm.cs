@@ -107,7 +107,7 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         public void StartUp(bool add)
         {
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 
             if (add)
                 rk.SetValue("IPPHONE4WINDOWS", "\"" + Application.ExecutablePath + "\"");
@@ -122,7 +122,7 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         public bool CheckStartUp()
         {
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             if (rk.GetValue("IPPHONE4WINDOWS") == null)
                 return false;
 

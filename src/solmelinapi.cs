@@ -14,7 +14,7 @@ namespace IPPHONE4WINDOWS
     public class SolmelinAPI
     {
         private static SolmelinAPI api;
-        private string sBaseUrl = "https://api.solmelin.com/scripts/api/";
+        private string sBaseUrl = Properties.Settings.Default.ApiBaseUrl;
         private string sUserAPI = "user.php";
         private string sImgAPI = "profimg.php";
         private string sSmsAPI = "sms.php";
@@ -81,8 +81,8 @@ namespace IPPHONE4WINDOWS
             int nCharsInOther = (en_sense) ? 154 : 67;
             
             nChars = sMessage.Length;
-            nSMSCnt = (nChars <= nCharsInFirst) ? 1 : 1 + (nChars - nCharsInFirst) / nCharsInOther + 1;
-            nCharsLeft2NextSms = (nChars <= nCharsInFirst) ? nCharsInFirst - nChars : nCharsInOther - (nChars - nCharsInFirst) % nCharsInOther;
+            nSMSCnt = (nChars <= nCharsInFirst) ? 1 : 1 + (nChars - nCharsInFirst + nCharsInOther - 1) / nCharsInOther;
+            nCharsLeft2NextSms = (nChars <= nCharsInFirst) ? nCharsInFirst - nChars : (nCharsInOther - (nChars - nCharsInFirst) % nCharsInOther) % nCharsInOther;
             nCharsLeft = nSMSMax - nChars;
         }
         static string getMD5Sum(string str)
