@@ -51,29 +51,37 @@ namespace IPPHONE4WINDOWS.Tests
             Form.Invoke(a);
         }
 
-        public T Find<T>(string name) where T : Control
+        // A control by name, or by "panel/name" where the forms' panels hold controls of the same name.
+        public Control C(string path)
         {
-            return UI(() => (T)Form.Controls.Find(name, true)[0]);
+            return UI(() =>
+            {
+                Control parent = Form;
+                string[] names = path.Split('/');
+                foreach (string name in names)
+                    parent = parent.Controls.Find(name, true)[0];
+                return parent;
+            });
         }
 
-        public string Text(string name)
+        public string Text(string path)
         {
-            return UI(() => Form.Controls.Find(name, true)[0].Text);
+            return UI(() => C(path).Text);
         }
 
-        public bool Visible(string name)
+        public bool Visible(string path)
         {
-            return UI(() => Form.Controls.Find(name, true)[0].Visible);
+            return UI(() => C(path).Visible);
         }
 
-        public void Click(string name)
+        public void Click(string path)
         {
-            UI(() => ((Button)Form.Controls.Find(name, true)[0]).PerformClick());
+            UI(() => ((Button)C(path)).PerformClick());
         }
 
-        public void SetText(string name, string text)
+        public void SetText(string path, string text)
         {
-            UI(() => Form.Controls.Find(name, true)[0].Text = text);
+            UI(() => C(path).Text = text);
         }
 
         public void WaitFor(Func<bool> condition, string what, int ms = 15000)
@@ -88,17 +96,17 @@ namespace IPPHONE4WINDOWS.Tests
 
         public void SignIn(string login = "tester", string password = "secret")
         {
-            if (Find<Control>("btnDialpad").Enabled)
+            if (C("btnDialpad").Enabled)
                 UI(() => Form.Logout());
             SetText("txtLogin", login);
             SetText("txtPassword", password);
             Click("btnSignIn");
-            WaitFor(() => Find<Control>("btnSignIn").Enabled, "sign-in reply");
+            WaitFor(() => C("btnSignIn").Enabled, "sign-in reply");
         }
 
         public void EnsureSignedIn()
         {
-            if (!Find<Control>("btnDialpad").Enabled)
+            if (!C("btnDialpad").Enabled)
             {
                 SignIn();
                 WaitFor(() => Text("lblSIPState") == MainForm.GetLocString("SIP_ONLINE"), "SIP online");

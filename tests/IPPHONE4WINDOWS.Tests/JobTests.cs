@@ -21,7 +21,7 @@ namespace IPPHONE4WINDOWS.Tests
             app.UI(() => app.Form.Logout());
             Assert.True(app.Visible("panelLogin"));
             Assert.False(app.Visible("panelDialpad"));
-            Assert.False(app.Find<System.Windows.Forms.Control>("btnContacts").Enabled);
+            Assert.False(app.C("btnContacts").Enabled);
             Assert.Equal("Sign in", app.Text("btnSignIn"));
 
             CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
