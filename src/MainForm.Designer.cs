@@ -66,7 +66,7 @@ namespace IPPHONE4WINDOWS
             this.txtMessage = new System.Windows.Forms.TextBox();
             this.lblSmsCounter = new System.Windows.Forms.Label();
             this.btnSend = new System.Windows.Forms.Button();
-            this.lblSmsStatus = new System.Windows.Forms.Label();
+            this.lblSendStatus = new System.Windows.Forms.Label();
             this.panelDetails = new System.Windows.Forms.Panel();
             this.btnBack = new System.Windows.Forms.Button();
             this.panelCallDetails = new System.Windows.Forms.Panel();
@@ -384,7 +384,7 @@ namespace IPPHONE4WINDOWS
             this.panelSMS.Controls.Add(this.txtMessage);
             this.panelSMS.Controls.Add(this.lblSmsCounter);
             this.panelSMS.Controls.Add(this.btnSend);
-            this.panelSMS.Controls.Add(this.lblSmsStatus);
+            this.panelSMS.Controls.Add(this.lblSendStatus);
             this.panelSMS.Location = new System.Drawing.Point(0, 36);
             this.panelSMS.Name = "panelSMS";
             this.panelSMS.Size = new System.Drawing.Size(334, 372);
@@ -432,12 +432,12 @@ namespace IPPHONE4WINDOWS
             this.btnSend.Text = "Send";
             this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
             // 
-            // lblSmsStatus
+            // lblSendStatus
             // 
-            this.lblSmsStatus.Location = new System.Drawing.Point(20, 310);
-            this.lblSmsStatus.Name = "lblSmsStatus";
-            this.lblSmsStatus.Size = new System.Drawing.Size(294, 50);
-            this.lblSmsStatus.Text = "";
+            this.lblSendStatus.Location = new System.Drawing.Point(20, 310);
+            this.lblSendStatus.Name = "lblSendStatus";
+            this.lblSendStatus.Size = new System.Drawing.Size(294, 50);
+            this.lblSendStatus.Text = "";
             // 
             // panelDetails
             // 
@@ -1052,7 +1052,7 @@ namespace IPPHONE4WINDOWS
         private System.Windows.Forms.TextBox txtMessage;
         private System.Windows.Forms.Label lblSmsCounter;
         private System.Windows.Forms.Button btnSend;
-        private System.Windows.Forms.Label lblSmsStatus;
+        private System.Windows.Forms.Label lblSendStatus;
         private System.Windows.Forms.Panel panelDetails;
         private System.Windows.Forms.Button btnBack;
         private System.Windows.Forms.Panel panelCallDetails;

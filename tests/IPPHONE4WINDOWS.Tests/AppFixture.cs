@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -82,6 +83,16 @@ namespace IPPHONE4WINDOWS.Tests
         public void SetText(string path, string text)
         {
             UI(() => C(path).Text = text);
+        }
+
+        // Raises a control's event as a user's click or key would: Raise("lbContacts", "OnDoubleClick", EventArgs.Empty).
+        public void Raise(string path, string method, EventArgs args)
+        {
+            UI(() =>
+            {
+                Control c = C(path);
+                c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(c, new object[] { args });
+            });
         }
 
         public void WaitFor(Func<bool> condition, string what, int ms = 15000)
