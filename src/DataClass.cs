@@ -116,9 +116,12 @@ namespace IPPHONE4WINDOWS
         public bool RequestUserInfo()
         {
             // Each *_requesting flag blocks a second request of its kind while one is in progress.
-            // A flag is set only when the API returns 0, meaning the request was started.
+            // It is set before the request starts, as the reply may arrive at once, and cleared
+            // again when the API does not return 0, meaning the request was not started.
             if (userinfo_requesting)
                 return false;
+            userinfo_requesting = true;
+            bool started = false;
 
             // Until one user-info reply arrives with Code 200, the login variant is used, which
             // also sends AppVersion and OSVersion.
@@ -127,30 +130,34 @@ namespace IPPHONE4WINDOWS
                 if (SolmelinAPI.getInstance().GetUserInfoOnLogin(
                     new SolmelinAPI.OnUserInfo(OnLoginUserInfo),
                     null, AppVersion, OSVersion) == 0)
-                    userinfo_requesting = true;
+                    started = true;
             }
             else
             {
                 if (SolmelinAPI.getInstance().GetUserInfo(
                     new SolmelinAPI.OnUserInfo(OnLoginUserInfo),
                     null) == 0)
-                    userinfo_requesting = true;
+                    started = true;
             }
 
-            return userinfo_requesting;
+            if (!started)
+                userinfo_requesting = false;
+            return started;
         }
 
         public bool RequestUserBalance()
         {
             if (userbalance_requesting)
                 return false;
+            userbalance_requesting = true;
 
             if (SolmelinAPI.getInstance().GetUserBalance(
                 new SolmelinAPI.OnUserBalance(OnUserBalance),
                 null) == 0)
-                userbalance_requesting = true;
+                return true;
 
-            return userbalance_requesting;
+            userbalance_requesting = false;
+            return false;
         }
 
         public void SetUserInfo(UserInfoResult user_info)
@@ -264,6 +271,7 @@ namespace IPPHONE4WINDOWS
         {
             if (persons_requesting)
                 return false;
+            persons_requesting = true;
 
             string last_updated = "";
             // An incremental request is sent only when contacts are already loaded; otherwise the
@@ -276,9 +284,10 @@ namespace IPPHONE4WINDOWS
             if (SolmelinAPI.getInstance().LoadPersons(
                     new SolmelinAPI.OnPersonsLoaded(OnPersonsLoaded),
                     null, 999, last_updated) == 0)
-                persons_requesting = true;
+                return true;
 
-            return persons_requesting;
+            persons_requesting = false;
+            return false;
         }
 
         public void OnPersonsLoaded(object Cookie, PersonsInfoResult persons)
