@@ -21,6 +21,10 @@ namespace IPPHONE4WINDOWS.Tests
 
         public AppFixture()
         {
+            // The API stand-in runs in this process and takes its requests on pool threads too. With
+            // SolmelinAPI's cap of 10 pool threads, requests waiting for it could take them all; a
+            // higher minimum makes the cap refused here, as a server of its own would not share the pool.
+            ThreadPool.SetMinThreads(32, 32);
             Server = new ApiServer.ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata.xml"));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
