@@ -26,11 +26,7 @@ namespace IPPHONE4WINDOWS.Tests
             // higher minimum makes the cap refused here, as a server of its own would not share the pool.
             ThreadPool.SetMinThreads(32, 32);
             Server = new ApiServer.ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata.xml"));
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Server.Start(port);
+            Server.Start(FreePort());
             Properties.Settings.Default["ApiBaseUrl"] = Server.BaseUrl;
 
             ManualResetEvent shown = new ManualResetEvent(false);
@@ -44,6 +40,15 @@ namespace IPPHONE4WINDOWS.Tests
             ui.IsBackground = true;
             ui.Start();
             Assert.True(shown.WaitOne(30000), "main window not shown");
+        }
+
+        public static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
         }
 
         public T UI<T>(Func<T> f)

@@ -54,21 +54,12 @@ namespace IPPHONE4WINDOWS.Tests
             return p;
         }
 
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         // A fresh API stand-in with the tests' data (so no other test's changes show), read under a
         // decimal-comma culture: the replies' "1.50" must still read as 1.5.
         private static void WithServer(Action<Api> body)
         {
             ApiServer.ApiServer server = new ApiServer.ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata.xml"));
-            server.Start(FreePort());
+            server.Start(AppFixture.FreePort());
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
             try
@@ -137,7 +128,7 @@ namespace IPPHONE4WINDOWS.Tests
         [Fact]
         public void Tasks_WithNoAnswer_ReportCode500()
         {
-            string u = "http://127.0.0.1:" + FreePort() + "/scripts/api/x.php?a=1";
+            string u = "http://127.0.0.1:" + AppFixture.FreePort() + "/scripts/api/x.php?a=1";
             SolmelinAPIResult[] results =
             {
                 Run<UserInfoResult>(k => new UserInfoTask((c, r) => k(r), null, u)),
