@@ -440,13 +440,15 @@ namespace IPPHONE4WINDOWS
         }
 
         /// <summary>
-        /// The result is not inspected; only the spinner shown by the selection change is hidden.
+        /// The result is not inspected; the user info is requested again, as Reload does, so that
+        /// later updates select the plan the server now has. The spinner shown by the selection
+        /// change stays until OnUserInfoUpdated hides it at the end of that reload.
         /// </summary>
         public void OnSetTPlan(object Cookie, SetTPlanResult result)
         {
             panelProfile.Invoke(new MethodInvoker(() =>
             {
-                picLoading.Hide();
+                DataClass.getInstance().RequestUserInfo();
             }));
         }
 

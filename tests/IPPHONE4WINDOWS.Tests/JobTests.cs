@@ -120,12 +120,22 @@ namespace IPPHONE4WINDOWS.Tests
             app.EnsureSignedIn();
             app.Click("btnProfile");
             app.WaitFor(() => ((ComboBox)app.C("cbTariffPlans")).Items.Count == 2, "plan list");
+            app.Click("btnReload");
+            app.WaitFor(() => !app.Visible("panelProfile/picLoading"), "reload");
             foreach (string plan in new[] { "Standard", "Economy" })
             {
+                // setTPlan's reply reloads the user info; the spinner stays until that reload has ended.
                 app.UI(() => ((ComboBox)app.C("cbTariffPlans")).SelectedItem = plan);
-                app.WaitFor(() => !app.Visible("panelProfile/picLoading"), "setTPlan reply");
+                app.WaitFor(() => !app.Visible("panelProfile/picLoading"), "setTPlan reply and reload");
+                Assert.Equal(plan, DataClass.getInstance().GetUserInfo().TPlanName);
+
+                // A balance refresh, as at a call's end, selects the cached plan: it must not send an old one back.
+                app.SetText("lblBalanceVal", "");
+                DataClass.getInstance().RequestUserBalance();
+                app.WaitFor(() => app.Text("lblBalanceVal") != "" && !app.Visible("panelProfile/picLoading"), "balance");
                 app.Click("btnReload");
-                app.WaitFor(() => DataClass.getInstance().GetUserInfo().TPlanName == plan, "plan " + plan);
+                app.WaitFor(() => !app.Visible("panelProfile/picLoading"), "reload");
+                Assert.Equal(plan, DataClass.getInstance().GetUserInfo().TPlanName);
             }
         }
 
