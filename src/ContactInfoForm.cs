@@ -110,7 +110,7 @@ namespace IPPHONE4WINDOWS
                 {
                     if (numb.Contact.Length > 0 && numb.Type > 100 && numb.Type < 300)
                     {
-                        lbPersonContacts.Items.Add(numb.Contact);
+                        lbPersonContacts.Items.Add(numb);
                     }
                 }         
 
@@ -228,7 +228,7 @@ namespace IPPHONE4WINDOWS
 
             if (isCall)
             {
-                if (itm.Type>=100 && itm.Type<300)
+                if ((itm.Type >= 100 && itm.Type < 200) || (itm.Type >= 300 && itm.Type < 400))
                 {
                     Program.GetMainForm().CallTo(itm.Contact);
                 }

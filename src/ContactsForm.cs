@@ -64,6 +64,7 @@ namespace IPPHONE4WINDOWS
 							return;
 						}
 						if (persinf.persons.Count == 0) {
+							lbContacts.Items.Clear();
 							if(persinf.Code != 200)
 							{
 								lbContacts.Items.Add(new ErrorListBoxItem(persinf.Code, persinf.Desc));
@@ -116,11 +117,12 @@ namespace IPPHONE4WINDOWS
 			string number = person.numbers.Count > 0 && person.numbers[0].Type >= 100 && person.numbers[0].Type < 300 ? person.numbers[0].Contact : string.Empty;
 			if (number == string.Empty)
 				return;
-			// The hit band is 24 pixels centred on AvatarSize / 2. With AvatarSize 48 that is
-			// offsets 12 to 36.
-			int heightSections = e.Location.Y % DataClass.getInstance().AvatarSize;
-			int fromSectionY = DataClass.getInstance().AvatarSize / 2 - 12;
-			int toSectionY = DataClass.getInstance().AvatarSize / 2 + 12;
+			// The hit band is 24 pixels centred on the clicked row's middle, where DrawItem puts
+			// the icons. With AvatarSize 48 and padding 2 that is offsets 14 to 38 in the row.
+			Rectangle row = lbContacts.GetItemRectangle(index);
+			int heightSections = e.Location.Y - row.Y;
+			int fromSectionY = row.Height / 2 - 12;
+			int toSectionY = row.Height / 2 + 12;
 			int pointX = e.Location.X;
 			// CallBtnX and SMSBtnX are set only while a person row is drawn, and they stay 0 until
 			// then. With width 288, call is x 237..261 and SMS is x 263 onward.
@@ -298,7 +300,8 @@ namespace IPPHONE4WINDOWS
 		private void lbContacts_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
 			if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Right) {
-				if (lbContacts.SelectedIndex < 0) {
+				// Only a person row opens; the count, placeholder and error rows do nothing.
+				if (lbContacts.SelectedIndex < 0 || !(lbContacts.Items[lbContacts.SelectedIndex] is PersonInfo)) {
 					return;
 				}
 				PersonInfo person = (lbContacts.Items[lbContacts.SelectedIndex] as PersonInfo);
@@ -319,10 +322,11 @@ namespace IPPHONE4WINDOWS
 						Program.GetMainForm().CallTo(person.numbers[0].Contact);
 				}
 			}
-			else if (Char.IsLetterOrDigit((char)(int)e.KeyCode))
+			else if (Char.IsLetterOrDigit((char)(int)e.KeyCode) && e.KeyCode <= Keys.Z)
 			{
 				// The key code is used as a character, so the letter A appends 'A' (65). Case
-				// doesn't matter because the filter lowercases.
+				// doesn't matter because the filter lowercases. Codes above Z, such as the keypad
+				// and function keys, are not characters and add nothing.
 				txtSearch.Text += (char)(int)e.KeyCode;
 				txtSearch.Focus();
 				// Putting the caret at the end keeps the next keystrokes appending.

@@ -16,8 +16,7 @@ namespace IPPHONE4WINDOWS {
         URInfo.Code = 500;
         URInfo.Desc = "Failed to connect to server";
         try {
-          // Connection failure reports code 500 with a null cookie.
-          cbk(null, URInfo);
+          cbk(Cookie, URInfo);
         } catch { }
         return;
       }

@@ -45,6 +45,7 @@ namespace IPPHONE4WINDOWS
         public string OSVersion = String.Empty;
 
         private string LastUpdated = "";
+        private string PersonsRequestedAt = "";
 
 
         class LoadTaskCookie
@@ -180,7 +181,8 @@ namespace IPPHONE4WINDOWS
         /// <summary>
         /// Start of the sign-in chain: user info, then avatar, then DID list, then access numbers.
         /// OnUserInfoUpdated fires at the end of the chain, or earlier at the first step whose
-        /// request cannot be started.
+        /// request cannot be started. The user-info flag is cleared by OnAvatarLoaded, or here
+        /// when the avatar request cannot be started.
         /// </summary>
         public void OnLoginUserInfo(object Cookie, UserInfoResult user_info)
         {
@@ -194,6 +196,7 @@ namespace IPPHONE4WINDOWS
             {
                 return;
             }
+            userinfo_requesting = false;
             if (OnUserInfoUpdated != null)
                 OnUserInfoUpdated(this, null);
         }
@@ -280,6 +283,7 @@ namespace IPPHONE4WINDOWS
             {
                 last_updated = LastUpdated;
             }
+            PersonsRequestedAt = ThemeClass.getInstance().GetFormattedCurrentDateTime();
 
             if (SolmelinAPI.getInstance().LoadPersons(
                     new SolmelinAPI.OnPersonsLoaded(OnPersonsLoaded),
@@ -293,9 +297,11 @@ namespace IPPHONE4WINDOWS
         public void OnPersonsLoaded(object Cookie, PersonsInfoResult persons)
         {
             persons_requesting = false;
-            // The timestamp is taken when the reply arrives, and later incremental requests use it
-            // as their lower bound.
-            LastUpdated = ThemeClass.getInstance().GetFormattedCurrentDateTime();
+            // The timestamp taken when the request was sent becomes the lower bound of later
+            // incremental requests, so changes made while it was in flight are fetched next time.
+            // A failed reply leaves it, so its changes are asked for again.
+            if (persons.Code == 200 || persons.Code == 204)
+                LastUpdated = PersonsRequestedAt;
             setPersons(persons);
             
             if (OnContactsUpdated != null)
@@ -525,8 +531,10 @@ namespace IPPHONE4WINDOWS
 
             // Looks the person up by UID rather than by a stored index, so the photo still reaches
             // the right entry after setPersons has reordered the list. A failed load stores null,
-            // so the next GetImageByUID sees no cached image and requests the photo again.
-            persons.persons[uid2person[LoadTask.UID]].Images[LoadTask.Size.ToString()] = img;
+            // so the next GetImageByUID sees no cached image and requests the photo again. A photo
+            // for a person no longer listed, or after the contacts were cleared, is not stored.
+            if (persons != null && uid2person.ContainsKey(LoadTask.UID))
+                persons.persons[uid2person[LoadTask.UID]].Images[LoadTask.Size.ToString()] = img;
             if (img == null)
                 img = GetDefImage(LoadTask.Size);
             // The caller's callback runs after the mutex is released and gets the default image
@@ -567,12 +575,12 @@ namespace IPPHONE4WINDOWS
             if (Number.Length > 4 && Number.Substring(0, 4).Contains("8495") && Number.Length == 11)
                 Number = "7" + Number.Substring(1);
 
-            // Any six-digit number gets the "solmelin.jpg" image if that image is in the list at an
-            // index above 0. Otherwise it falls through to the prefix search.
+            // Any six-digit number gets the "solmelin.jpg" image if that image is in the list.
+            // Otherwise it falls through to the prefix search.
             if (Number.Length == 6)
             {
                 int idx = CountryFlags.Images.IndexOfKey("solmelin.jpg");
-                if (idx > 0)
+                if (idx >= 0)
                     return CountryFlags.Images[idx];
             }
 
@@ -589,7 +597,7 @@ namespace IPPHONE4WINDOWS
                     if (country.Length > 0)
                     {
                         int idx = CountryFlags.Images.IndexOfKey(country + ".png");
-                        if (idx > 0)
+                        if (idx >= 0)
                             return CountryFlags.Images[idx];
                         else
                             break;

@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS {
         CallResult.Code = 500;
         CallResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, CallResult);
+          cbk(Cookie, CallResult);
         } catch { }
         return;
       }

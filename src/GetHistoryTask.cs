@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS {
         HResult.Code = 500;
         HResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, HResult);
+          cbk(Cookie, HResult);
         } catch { }
         return;
       }

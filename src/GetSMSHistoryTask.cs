@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS {
         SMSResult.Code = 500;
         SMSResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, SMSResult);
+          cbk(Cookie, SMSResult);
         } catch {}
         return;
       }

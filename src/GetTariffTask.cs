@@ -28,7 +28,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    cbk(null, tr);
+                    cbk(this.Cookie, tr);
                 }
                 catch { }
                 return;

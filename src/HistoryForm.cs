@@ -391,10 +391,11 @@ namespace IPPHONE4WINDOWS
             }
 
             HistoryResult.Item item = lbHistory.Items[index] as HistoryResult.Item;
-            // Hit-testing assumes 48-pixel rows, but MeasureItem gives rows AvatarSize +
-            // 2*AvatarPadding, plus 20 under a day header. The remainder is only a row-relative
-            // offset when every row above is exactly 48 high.
-            int offsetY = e.Location.Y % 48;
+            // The offset is taken from the top of the clicked row's content, below its day header
+            // if it has one: MeasureItem gives rows AvatarSize + 2*AvatarPadding, plus 20 under a
+            // header. A click in the header gives a negative offset.
+            Rectangle row = lbHistory.GetItemRectangle(index);
+            int offsetY = e.Location.Y - row.Y - (row.Height - DataClass.getInstance().AvatarSize - 2 * ThemeClass.getInstance().AvatarPadding);
             int clickX = e.Location.X;
             // The button columns come from CallBtnX and SMSBtnX, which DrawItem saves from the
             // last row it painted. Before any row has painted, both are zero, so any click right
@@ -507,7 +508,7 @@ namespace IPPHONE4WINDOWS
                     return;
                 }
             }
-            else if (Char.IsLetterOrDigit((char)(e.KeyValue)))
+            else if (Char.IsLetterOrDigit((char)(e.KeyValue)) && e.KeyCode <= Keys.Z)
             {
                 txtSearch.Text += ((char)(e.KeyValue));
                 txtSearch.Focus();

@@ -18,7 +18,7 @@ namespace IPPHONE4WINDOWS {
         ANLResult.Code = 500;
         ANLResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, ANLResult);
+          cbk(Cookie, ANLResult);
         } catch { }
         return;
       }

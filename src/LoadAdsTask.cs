@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS {
         AResult.Code = 500;
         AResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, AResult);
+          cbk(Cookie, AResult);
         } catch { }
         return;
       }

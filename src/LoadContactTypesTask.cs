@@ -25,7 +25,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    cbk(null, pir);
+                    cbk(this.Cookie, pir);
                 }
                 catch { }
                 return;

@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS {
         DLResult.Code = 500;
         DLResult.Desc = "Failed to connect to server";
         try {
-          cbk(null, DLResult);
+          cbk(Cookie, DLResult);
         } catch { }
         return;
       }

@@ -29,8 +29,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    // Connection failure passes null as cookie.
-                    cbk(null, pir);
+                    cbk(this.Cookie, pir);
                 }
                 catch { }
                 return;

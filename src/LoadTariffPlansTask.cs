@@ -28,8 +28,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    // On connection failure the callback gets null instead of the Cookie.
-                    cbk(null, tpr);
+                    cbk(this.Cookie, tpr);
                 }
                 catch { }
                 return;
@@ -48,9 +47,9 @@ namespace IPPHONE4WINDOWS
                     switch (resultNode.Name)
                     {
                         case "id":
-                            // Non-numeric id or billing increment throws out of DoTask before the
-                            // callback.
-                            TPlan.ID = Convert.ToInt32(resultNode.InnerText);
+                            // A non-numeric or empty id or billing increment reads as 0, as a
+                            // missing one does, so the callback still gets the plans.
+                            int.TryParse(resultNode.InnerText, out TPlan.ID);
                             break;
                         case "tplan_name":
                             TPlan.Name = resultNode.InnerText;
@@ -59,7 +58,7 @@ namespace IPPHONE4WINDOWS
                             TPlan.Currency = resultNode.InnerText;
                             break;
                         case "billing_incr":
-                            TPlan.BillIncr = Convert.ToInt32(resultNode.InnerText);
+                            int.TryParse(resultNode.InnerText, out TPlan.BillIncr);
                             break;
                     }
                 }

@@ -16,9 +16,12 @@ namespace IPPHONE4WINDOWS
         
         public static Logger getInstance()
         {
-            if (logger == null)
+            lock (Locker)
             {
-                logger = new Logger();
+                if (logger == null)
+                {
+                    logger = new Logger();
+                }
             }
             return logger;
         }

@@ -771,6 +771,7 @@ namespace IPPHONE4WINDOWS
                 // hangup, so the statistics from the last call stay around until the next one.
                 case CallStates.CS_INCOMING_CALL:
                     MaxMicValue = 0;
+                    lblRecording.Hide();
                     btnDTMF.Enabled = false;
                     IsCallFailed = false;
                     txtOutDTMF.Text = "";
@@ -781,6 +782,7 @@ namespace IPPHONE4WINDOWS
                     break;
                 case CallStates.CS_MAKING_CALL:
                     MaxMicValue = 0;
+                    lblRecording.Hide();
                     btnDTMF.Enabled = false;
                     IsCallFailed = false;
                     lblPrice.Text = "";
@@ -869,14 +871,14 @@ namespace IPPHONE4WINDOWS
 
                 // The call page URL gets its parameters appended with "&" when the configured URL
                 // already contains a query and with "?" otherwise. The number and login are
-                // escaped, and null is sent as an empty value.
+                // escaped, and null, or no user info yet, is sent as an empty value.
                 if (Properties.Settings.Default.OpenURLOnInCall && Properties.Settings.Default.URLOnCall.Length > 0)
                 {
                     string andchar = "?";
                     if (Properties.Settings.Default.URLOnCall.Contains("?"))
                         andchar = "&";
                     UserInfoResult infoRes = DataClass.getInstance().GetUserInfo();
-                    System.Diagnostics.Process.Start(Properties.Settings.Default.URLOnCall + andchar + "number=" + Uri.EscapeDataString(Number ?? "") + "&direction=IN&username=" + Uri.EscapeDataString(infoRes.Login ?? ""));
+                    System.Diagnostics.Process.Start(Properties.Settings.Default.URLOnCall + andchar + "number=" + Uri.EscapeDataString(Number ?? "") + "&direction=IN&username=" + Uri.EscapeDataString(infoRes == null ? "" : infoRes.Login ?? ""));
                 }
 
                 Program.GetMainForm().SwitchTo("makingcall");
@@ -917,7 +919,7 @@ namespace IPPHONE4WINDOWS
                 if(Properties.Settings.Default.URLOnCall.Contains("?"))
                     andchar = "&";
                 UserInfoResult infoRes = DataClass.getInstance().GetUserInfo();
-                System.Diagnostics.Process.Start(Properties.Settings.Default.URLOnCall + andchar + "number=" + Uri.EscapeDataString(Number ?? "") + "&direction=OUT&username=" + Uri.EscapeDataString(infoRes.Login ?? ""));
+                System.Diagnostics.Process.Start(Properties.Settings.Default.URLOnCall + andchar + "number=" + Uri.EscapeDataString(Number ?? "") + "&direction=OUT&username=" + Uri.EscapeDataString(infoRes == null ? "" : infoRes.Login ?? ""));
             }
         }
         /// <summary>

@@ -232,7 +232,7 @@ namespace IPPHONE4WINDOWS
                             return;
                         }
                         
-                        Panels_list[SwitchToIdx].Location = new Point(Panels_list[SelectedIdx].Width, Top);
+                        Panels_list[SwitchToIdx].Location = new Point(Left + Panels_list[SelectedIdx].Width, Top);
 
                         
                         Tmr.Start();
@@ -267,7 +267,7 @@ namespace IPPHONE4WINDOWS
                             return;
                         }
                     
-                        Panels_list[SelectedIdx].Location = new Point(Panels_list[SwitchToIdx].Width, Top);
+                        Panels_list[SelectedIdx].Location = new Point(Left + Panels_list[SwitchToIdx].Width, Top);
                         
                         Tmr.Start();
 

@@ -10,6 +10,8 @@ namespace IPPHONE4WINDOWS
     {
 
         private TariffPlansResult TariffPlans = null;
+        // Set while SetUserInfo selects the current plan, so that selection sends no setTPlan.
+        private bool ShowingUserInfo = false;
 
         public ProfileForm()
         {
@@ -48,16 +50,18 @@ namespace IPPHONE4WINDOWS
             // "Canada, Calgary"; with an empty city it stays "Canada".
             if (user_info.CityName.Length > 0) lblLocation.Text += ", " + user_info.CityName;
             lblAccountVal.Text = user_info.Account;
-            // The custom format "#,#.##" groups thousands and drops trailing zeros, so 1234.5
-            // shows as "1,234.5". A balance of exactly 0 gives an empty number, leaving just "
-            // RUB".
-            lblBalanceVal.Text = user_info.Balance.ToString("#,#.##") + " " + user_info.CurrencyShort;
-            // The red colour is set only in this branch when the balance is below CritBalance.
+            // The custom format "#,0.##" groups thousands and drops trailing zeros, so 1234.5
+            // shows as "1,234.5" and 0 as "0".
+            lblBalanceVal.Text = user_info.Balance.ToString("#,0.##") + " " + user_info.CurrencyShort;
+            // Red below CritBalance, the label's own colour otherwise.
             if (user_info.Balance < user_info.CritBalance)
                 lblBalanceVal.ForeColor = Color.Red;
+            else
+                lblBalanceVal.ResetForeColor();
             // The current plan name is added if SetTariffPlans has not listed it yet, so that
-            // IndexOf finds it. Setting SelectedIndex raises cbTariffPlans_SelectedIndexChanged.
-            // Once TariffPlans is loaded, that handler sends setTPlan for the matching ID.
+            // IndexOf finds it. Setting SelectedIndex raises cbTariffPlans_SelectedIndexChanged,
+            // which sends nothing while ShowingUserInfo is set.
+            ShowingUserInfo = true;
             if (cbTariffPlans.Items.IndexOf(user_info.TPlanName) < 0)
             {
                 cbTariffPlans.Items.Add(user_info.TPlanName);
@@ -67,6 +71,7 @@ namespace IPPHONE4WINDOWS
             {
                 cbTariffPlans.SelectedIndex = cbTariffPlans.Items.IndexOf(user_info.TPlanName);
             }
+            ShowingUserInfo = false;
 
             lblCountry.Text = user_info.CountryName;
             lblCity.Text = user_info.CityName;
@@ -414,9 +419,9 @@ namespace IPPHONE4WINDOWS
 
         private void cbTariffPlans_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Before SetTariffPlans has run, selection changes, including those made by
-            // SetUserInfo, send no request.
-            if (TariffPlans != null)
+            // Before SetTariffPlans has run, selection changes send no request, nor do those
+            // made by SetUserInfo.
+            if (TariffPlans != null && !ShowingUserInfo)
             {
                 // A plan ID of 0 means no listed plan matched the selected name. In that case
                 // nothing is sent, so only IDs greater than 0 reach setTPlan.

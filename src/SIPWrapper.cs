@@ -74,8 +74,8 @@ namespace IPPHONE4WINDOWS
         private ISIPWrapper m_Sink;
 
         /// <summary>
-        /// Index into m_arSIPPorts of the port now in use. It starts at 0 and is only ever
-        /// increased, by onRegisterFailure on a timeout, so ports already tried are not retried.
+        /// Index into m_arSIPPorts of the port now in use. SetSIPDomain sets it to 0, and only
+        /// onRegisterFailure increases it, on a timeout, so ports already tried are not retried.
         /// </summary>
         private int         m_nCurPortPos;
         private string      m_sSIPID = "";
@@ -91,8 +91,7 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         private int         m_nKeepAliveSec = 30;
         /// <summary>
-        /// Filled by SetSIPDomain and never cleared, so calling SetSIPDomain again appends to the
-        /// ports from earlier calls.
+        /// Filled by SetSIPDomain, which replaces the ports from earlier calls.
         /// </summary>
         List<int>           m_arSIPPorts = new List<int>();
 
@@ -270,7 +269,8 @@ namespace IPPHONE4WINDOWS
 
         /// <summary>
         /// Tears down in the order unregister, uninitialize, release handlers. It clears the sink
-        /// first, so no more events reach the application. _SIPInited stays true afterwards.
+        /// first, so no more events reach the application, and the flag, so later calls and the
+        /// finalizer leave the released engine alone until the next Init.
         /// </summary>
         public void UnInit()
         {
@@ -286,6 +286,7 @@ namespace IPPHONE4WINDOWS
             _core.unInitialize();
             Logger.getInstance().Info("Relasing callback portSIP handlers...");
             _core.releaseCallbackHandlers();
+            _SIPInited = false;
             Logger.getInstance().Info("Uninitialization done");
         }
 
@@ -325,11 +326,11 @@ namespace IPPHONE4WINDOWS
             if (iRet != 0)
             {
                 Logger.getInstance().Error(string.Format("Failed to set user information, reason: {0}", iRet));
-                // Tears the engine down but leaves _SIPInited true, so later calls still go
-                // through to the torn-down core.
+                // Tears the engine down and clears the flag, so later calls leave it alone.
                 _core.shutdownCallbackHandlers();
                 _core.unInitialize();
                 _core.releaseCallbackHandlers();
+                _SIPInited = false;
                 return;
             }
             Logger.getInstance().Info(string.Format("Auth information is setup with params: sipid={0}, localip={1}, localport={2}, sipserver={3}:{4}, proxy={5}:{6}",
@@ -344,13 +345,15 @@ namespace IPPHONE4WINDOWS
         }
         /// <summary>
         /// Parses a comma-separated port list such as "5060,5080" into m_arSIPPorts and selects the
-        /// port at m_nCurPortPos. Entries that fail to parse are logged and skipped. If no valid
+        /// first port. Entries that fail to parse are logged and skipped. If no valid
         /// port is left, m_nSIPPort stays 0.
         /// </summary>
         public void SetSIPDomain(string SIPDomain, string Ports, string SIPProxy, int ProxyPort)
         {
             // Cleared first so an all-invalid list leaves 0, not the previous port.
             m_nSIPPort = 0;
+            m_arSIPPorts.Clear();
+            m_nCurPortPos = 0;
             m_sSIPDomain = SIPDomain;
             string[] arPorts = Ports.Split(new char[] { ',' });
             for (int i = 0; i < arPorts.Count(); i++)
@@ -399,6 +402,7 @@ namespace IPPHONE4WINDOWS
                 _core.shutdownCallbackHandlers();
                 _core.unInitialize();
                 _core.releaseCallbackHandlers();
+                _SIPInited = false;
                 return (int)SIPWrapperResult.SWE_FAILED_TO_REGISTER;
             }
             Logger.getInstance().Info("Register request sent to server");
@@ -909,9 +913,9 @@ namespace IPPHONE4WINDOWS
         }
         /// <summary>
         /// Engine callback. On 408 (Request Timeout), it restarts the engine on the next port from
-        /// SetSIPDomain and registers again without telling the sink. For example, with ports
-        /// "5060,5080" a timeout on 5060 switches to 5080. Any other status, or a timeout on the
-        /// last port, is reported to the sink.
+        /// SetSIPDomain with the same credentials and registers again without telling the sink.
+        /// For example, with ports "5060,5080" a timeout on 5060 switches to 5080. Any other
+        /// status, a timeout on the last port, or a restart that fails, is reported to the sink.
         /// </summary>
         public int onRegisterFailure(int callbackObject,
                               int statusCode,
@@ -930,11 +934,13 @@ namespace IPPHONE4WINDOWS
                     // before re-creating it in Init.
                     _core.unInitialize();
                     _core.releaseCallbackHandlers();
-                    // SetAuth is not called again here, so the new engine gets no credentials
-                    // before Register.
-                    Init(m_Sink);
-                    Register(0);
-                    return 0;
+                    _SIPInited = false;
+                    if (Init(m_Sink) == (int)SIPWrapperResult.SWE_SUCCESS)
+                    {
+                        SetAuth(m_sSIPID, m_sPassword);
+                        if (Register(0) == (int)SIPWrapperResult.SWE_SUCCESS)
+                            return 0;
+                    }
                 }
             }
             if (m_Sink != null)

@@ -28,8 +28,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    // On failure the cookie is not passed back.
-                    cbk(null, res);
+                    cbk(this.Cookie, res);
                 }
                 catch { }
                 return;

@@ -28,8 +28,7 @@ namespace IPPHONE4WINDOWS
 
                 try
                 {
-                    // Failure path passes null as cookie, unlike the success path.
-                    cbk(null, res);
+                    cbk(this.Cookie, res);
                 }
                 catch { }
                 return;

@@ -9,9 +9,9 @@ namespace IPPHONE4WINDOWS
     public partial class SettingsForm : Form
     {
         /// <summary>
-        /// Set false only as the last step of the constructor. The speed and STUN handlers check it
-        /// so that filling the controls from saved settings does not write the settings back,
-        /// switch codecs or restart the phone.
+        /// Set false only as the last step of the constructor. The start-up, speed and STUN handlers
+        /// check it so that filling the controls from saved settings does not write the settings or
+        /// the registry back, switch codecs or restart the phone.
         /// </summary>
         bool Initializing = true;
 
@@ -22,8 +22,8 @@ namespace IPPHONE4WINDOWS
             chkboxStartWithWindows.Checked = Properties.Settings.Default.StartWithWindows;
 
             // The Run registry value, not the saved flag, decides the start-up box. When the two
-            // disagree, the registry wins and the flag is saved to match. Setting Checked here
-            // also fires the CheckedChanged handler, which writes the registry value again.
+            // disagree, the registry wins and the flag is saved to match. The CheckedChanged
+            // handler does nothing while Initializing, so the registry is only read here.
             if (CheckStartUp() && !chkboxStartWithWindows.Checked)
             {
                 chkboxStartWithWindows.Checked = true;
@@ -112,7 +112,7 @@ namespace IPPHONE4WINDOWS
             if (add)
                 rk.SetValue("IPPHONE4WINDOWS", "\"" + Application.ExecutablePath + "\"");
             else
-                rk.DeleteValue("IPPHONE4WINDOWS");
+                rk.DeleteValue("IPPHONE4WINDOWS", false);
 
             rk.Close();
         }
@@ -122,9 +122,11 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         public bool CheckStartUp()
         {
-            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
-            if (rk.GetValue("IPPHONE4WINDOWS") == null)
-                return false;
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run"))
+            {
+                if (rk.GetValue("IPPHONE4WINDOWS") == null)
+                    return false;
+            }
 
             return true;
         }
@@ -309,6 +311,9 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         private void chkboxStartWithWindows_CheckedChanged(object sender, EventArgs e)
         {
+            if (Initializing)
+                return;
+
             try
             {
                 chkboxStartWithWindows.ForeColor = System.Drawing.SystemColors.ControlText;

@@ -55,12 +55,13 @@ namespace IPPHONE4WINDOWS
             try
             {
                 HttpWebRequest req = WebRequest.Create(Url) as HttpWebRequest;
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-                Stream respStream = resp.GetResponseStream();
-                StreamReader sr = new StreamReader(respStream);
-                String respStr = sr.ReadToEnd();
-
-                sr.Close();
+                String respStr;
+                // The response and its reader are closed also when reading fails.
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                {
+                    respStr = sr.ReadToEnd();
+                }
 
                 doc = new XmlDocument();
                 // No resolver, so external DTDs or entities in the response are never fetched.
@@ -70,6 +71,7 @@ namespace IPPHONE4WINDOWS
             catch 
             {
                 Logger.getInstance().Info("Failed to load data for " + TaskName + " task from url: " + Url);
+                doc = null;
             }
 
             return doc;

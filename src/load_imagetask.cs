@@ -45,8 +45,12 @@ namespace IPPHONE4WINDOWS {
           // Add throws on a duplicate key, but SortedDictionary keys are unique, so each key is
           // called back once.
           Result.Add(dokv.Key, image);
-          // Call callback function
-          cbk(Cookie, dokv.Key, image);
+          // Call callback function; one that fails does not stop the images after it.
+          try {
+            cbk(Cookie, dokv.Key, image);
+          } catch {
+            Logger.getInstance().Error("Failed to call '" + TaskName + "' callback function");
+          }
         }
       } catch { }
     }

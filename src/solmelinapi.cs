@@ -334,7 +334,7 @@ namespace IPPHONE4WINDOWS
             api_params["number"] = sTo;
             if (sFrom.Length > 0) { api_params["senderid"] = sFrom; }
             
-            return DoAsyncRequest(new SendSMSTask(cbk, null, buildFinalUrl(sSmsAPI, api_params)));
+            return DoAsyncRequest(new SendSMSTask(cbk, Cookie, buildFinalUrl(sSmsAPI, api_params)));
         }
 
         //запросить состояние отправленных SMS

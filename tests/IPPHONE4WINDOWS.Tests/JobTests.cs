@@ -188,9 +188,19 @@ namespace IPPHONE4WINDOWS.Tests
             Assert.Equal("79161234567", app.Text("txtSmsTo"));
 
             app.Click("btnContacts");
+            app.UI(() => list.SelectedIndex = 2);
+            app.Raise("panelContacts/lbContacts", "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Space));
+            Assert.True(app.Visible("panelContacts"));
             app.UI(() => list.SelectedIndex = 0);
             app.Raise("panelContacts/lbContacts", "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Space));
             Assert.True(app.Visible("panelContactInfo"));
+
+            // The second row's SMS icon, below its middle: rows are AvatarSize plus padding high.
+            app.Click("btnContacts");
+            System.Drawing.Rectangle row = app.UI(() => { list.Refresh(); return list.GetItemRectangle(1); });
+            app.Raise("panelContacts/lbContacts", "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, row.Right - 10, row.Y + row.Height / 2 + 10, 0));
+            Assert.True(app.Visible("panelSMS"));
+            Assert.Equal("74957654321", app.Text("txtSmsTo"));
             app.Click("btnContacts");
             app.Raise("panelContacts/lbContacts", "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.B));
             Assert.Equal("B", app.Text("panelContacts/txtSearch"));
@@ -214,6 +224,18 @@ namespace IPPHONE4WINDOWS.Tests
             Assert.Equal(Loc("TYPE_MOBILE"), DataClass.getInstance().GetContactTypeDescc(101));
             app.Raise("panelContactInfo", "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Back));
             Assert.True(app.Visible("panelContacts"));
+
+            // A SIP address (type 300) has a call button, and it calls.
+            app.UI(() => list.SelectedIndex = 1);
+            app.Raise("panelContacts/lbContacts", "OnDoubleClick", EventArgs.Empty);
+            ListBox numbers = (ListBox)app.C("lbPersonContacts");
+            app.UI(() => { numbers.SelectedIndex = 1; numbers.Refresh(); });
+            app.Raise("lbPersonContacts", "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, numbers.ClientSize.Width - 47, 36 + 18, 0));
+            Assert.True(app.Visible("panelMakingCall"));
+            Assert.Equal("100311", app.Text("lblCalledNumber"));
+            app.WaitFor(() => app.Text("lblCallState").StartsWith(Loc("CONVERSATION")), "conversation");
+            app.Click("btnTerminate");
+            WaitForDialpad();
         }
 
         [Fact]
@@ -229,6 +251,20 @@ namespace IPPHONE4WINDOWS.Tests
             HistoryResult.Item[] items = app.UI(() => list.Items.OfType<HistoryResult.Item>().ToArray());
             Assert.True(items.Zip(items.Skip(1), (a, b) => string.CompareOrdinal(a.ItemTime, b.ItemTime) >= 0).All(x => x));
             Assert.Equal("Boris Ivanov", items.First(i => i.UID == "c2").person.DisplayedName);
+
+            // Rows under a day header are 20 pixels higher: a click in a header acts on nothing,
+            // a click on a row's SMS icon messages its number.
+            Func<int, System.Drawing.Rectangle> row = i => app.UI(() => { list.Refresh(); return list.GetItemRectangle(i); });
+            Func<string, int> index = uid => app.UI(() => list.Items.IndexOf(items.First(i => i.UID == uid)));
+            System.Drawing.Rectangle header = row(index("c1"));
+            app.Raise("panelHistory/lbHistory", "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, header.Right - 10, header.Y + 10, 0));
+            Assert.True(app.Visible("panelHistory"));
+            System.Drawing.Rectangle plain = row(index("c2"));
+            app.Raise("panelHistory/lbHistory", "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, plain.Right - 10, plain.Y + 18, 0));
+            Assert.True(app.Visible("panelSMS"));
+            Assert.Equal("74957654321", app.Text("txtSmsTo"));
+            app.Click("btnHistory");
+            app.WaitFor(() => !app.Visible("panelHistory/picHistoryLoading"), "history again");
 
             int count = items.Length;
             app.UI(() => DataClass.getInstance().GetHistory().items.RemoveRange(1, count - 1));
@@ -356,6 +392,15 @@ namespace IPPHONE4WINDOWS.Tests
                 app.WaitFor(() => app.Visible("lblRecording"), "recording");
                 Assert.Single(Directory.GetFiles(dir, "OUT_79161234567_*.wav"));
                 app.WaitFor(() => File.Exists(opened + ".done"), "URL opened");
+                app.Click("btnTerminate");
+
+                // A later call without recording shows no recording label.
+                app.UI(() => ((CheckBox)app.C("chkboxRecOutCalls")).Checked = false);
+                app.UI(() => ((CheckBox)app.C("chkboxURLOnOutCall")).Checked = false);
+                Dial("79161234567");
+                app.Click("btnCall");
+                app.WaitFor(() => app.Text("lblCallState").StartsWith(Loc("CONVERSATION")), "conversation");
+                Assert.False(app.Visible("lblRecording"));
                 app.Click("btnTerminate");
             }
             finally

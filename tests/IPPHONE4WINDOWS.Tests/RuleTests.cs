@@ -54,11 +54,20 @@ namespace IPPHONE4WINDOWS.Tests
             return p;
         }
 
-        // A fresh API stand-in with the tests' data (so no other test's changes show), read under a
-        // decimal-comma culture: the replies' "1.50" must still read as 1.5.
-        private static void WithServer(Action<Api> body)
+        // A fresh API stand-in with the tests' data (so no other test's changes show), or that data
+        // edited, read under a decimal-comma culture: the replies' "1.50" must still read as 1.5.
+        private static void WithServer(Action<Api> body, Func<string, string> edit = null)
         {
-            ApiServer.ApiServer server = new ApiServer.ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata.xml"));
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "testdata.xml");
+            if (edit != null)
+            {
+                string edited = Path.GetTempFileName();
+                File.WriteAllText(edited, edit(File.ReadAllText(file)));
+                file = edited;
+            }
+            ApiServer.ApiServer server = new ApiServer.ApiServer(file);
+            if (edit != null)
+                File.Delete(file);
             server.Start(AppFixture.FreePort());
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
@@ -126,33 +135,35 @@ namespace IPPHONE4WINDOWS.Tests
         }
 
         [Fact]
-        public void Tasks_WithNoAnswer_ReportCode500()
+        public void Tasks_WithNoAnswer_ReportCode500_WithTheirCookie()
         {
             string u = "http://127.0.0.1:" + AppFixture.FreePort() + "/scripts/api/x.php?a=1";
+            // Each failure comes back with the request's own cookie.
+            object cookie = new object();
             SolmelinAPIResult[] results =
             {
-                Run<UserInfoResult>(k => new UserInfoTask((c, r) => k(r), null, u)),
-                Run<PersonsInfoResult>(k => new LoadPersonsTask((c, r) => k(r), null, u)),
-                Run<HistoryResult>(k => new GetHistoryTask((c, r) => k(r), null, u)),
-                Run<CallsHistoryResult>(k => new GetCallsHistoryTask((c, r) => k(r), null, u)),
-                Run<SMSHistoryResult>(k => new GetSMSHistoryTask((c, r) => k(r), null, u)),
-                Run<TariffsResult>(k => new GetTariffTask((c, r) => k(r), null, u)),
-                Run<DIDListResult>(k => new LoadDIDListTask((c, r) => k(r), null, u)),
-                Run<AccessNumsListResult>(k => new LoadAccessNumsListTask((c, r) => k(r), null, u)),
-                Run<SMSSentResult>(k => new SendSMSTask((c, r) => k(r), null, u)),
-                Run<SMSStatusResult>(k => new GetSMSStatusTask((c, r) => k(r), null, u)),
-                Run<TariffPlansResult>(k => new LoadTariffPlansTask((c, r) => k(r), null, u)),
-                Run<SetTPlanResult>(k => new SetTPlanTask((c, r) => k(r), null, u)),
-                Run<UserBalanceResult>(k => new UserBalanceTask((c, r) => k(r), null, u)),
-                Run<ContactTypesResult>(k => new LoadContactTypesTask((c, r) => k(r), null, u)),
-                Run<AdsResult>(k => new LoadAdsTask((c, r) => k(r), null, u)),
-                Run<UserRegisterInfo>(k => new CreateUserTask((c, r) => k(r), null, u)),
+                Run<UserInfoResult>(k => new UserInfoTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<PersonsInfoResult>(k => new LoadPersonsTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<HistoryResult>(k => new GetHistoryTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<CallsHistoryResult>(k => new GetCallsHistoryTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<SMSHistoryResult>(k => new GetSMSHistoryTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<TariffsResult>(k => new GetTariffTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<DIDListResult>(k => new LoadDIDListTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<AccessNumsListResult>(k => new LoadAccessNumsListTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<SMSSentResult>(k => new SendSMSTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<SMSStatusResult>(k => new GetSMSStatusTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<TariffPlansResult>(k => new LoadTariffPlansTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<SetTPlanResult>(k => new SetTPlanTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<UserBalanceResult>(k => new UserBalanceTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<ContactTypesResult>(k => new LoadContactTypesTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<AdsResult>(k => new LoadAdsTask((c, r) => k(c == cookie ? r : null), cookie, u)),
+                Run<UserRegisterInfo>(k => new CreateUserTask((c, r) => k(c == cookie ? r : null), cookie, u)),
             };
             foreach (SolmelinAPIResult r in results)
             {
                 Assert.Equal("500 Failed to connect to server", Result(r));
             }
-            SenderIDsResult ids = Run<SenderIDsResult>(k => new SenderIDsTask((c, r) => k(r), null, u));
+            SenderIDsResult ids = Run<SenderIDsResult>(k => new SenderIDsTask((c, r) => k(c == cookie ? r : null), cookie, u));
             Assert.Equal("500 Failed to read result from server", Result(ids));
         }
 
@@ -268,6 +279,13 @@ namespace IPPHONE4WINDOWS.Tests
                 SMSHistoryResult.SMSHistoryItemResult s1 = hist.items[1];
                 Assert.Equal("OUT See you at noon 15 1 1 2 Delivered 643", s1.direction + " " + s1.message + " " + s1.message_size + " " + s1.parts + " " + s1.parts_sent + " " + s1.state + " " + s1.state_desc + " " + s1.crcy);
                 Assert.Equal((0.06, 0.12), (s1.price, hist.items[0].price));
+
+                // SolmelinAPI hands the caller's cookie on to the send callback.
+                object cookie = new object(), got = null;
+                ManualResetEvent replied = new ManualResetEvent(false);
+                Assert.Equal(0, api.sendSMS((c, r) => { got = c; replied.Set(); }, cookie, "79161234567", "", "Hi"));
+                Assert.True(replied.WaitOne(10000));
+                Assert.Same(cookie, got);
             });
         }
 
@@ -286,6 +304,14 @@ namespace IPPHONE4WINDOWS.Tests
                 TariffsResult.NumberItem d = Assert.Single(t.numbers);
                 Assert.Equal(("74951234567", "Moscow", 0.045, 1), (d.sNumber, d.sPlace, d.dPrice, d.nValidity));
             });
+
+            // An empty billing increment reads as 0; the plans still reach the callback.
+            WithServer(api =>
+            {
+                string url = api.Url("tariffs.php", "action", "list");
+                TariffPlansResult plans = Run<TariffPlansResult>(k => new LoadTariffPlansTask((c, r) => k(r), null, url));
+                Assert.Equal(new[] { "1 60", "2 0" }, plans.TariffPlans.Select(p => p.ID + " " + p.BillIncr));
+            }, data => data.Replace("billing_incr=\"30\"", "billing_incr=\"\""));
         }
 
         [Fact]
@@ -352,6 +378,19 @@ namespace IPPHONE4WINDOWS.Tests
             Assert.Equal(MainForm.GetLocString("UNKNOWN_NUMBER"), data.GetNameByPhone("79161234567"));
             Assert.NotEqual("", MainForm.GetLocString("UNKNOWN_NUMBER"));
             Assert.Equal("", data.GetNameByPhone(""));
+        }
+
+        [Fact]
+        public void OnPhotoLoaded_ForAPersonNoLongerListed_StillCallsBack()
+        {
+            DataClass data = new DataClass();
+            data.OnPersonsLoaded(null, Persons(Person("p1", "Anna Petrova", "79161234567")));
+            data.clearPersons();
+            Image got = null;
+            Bitmap photo = new Bitmap(4, 4);
+            Type cookie = typeof(DataClass).GetNestedType("LoadTaskCookie", BindingFlags.NonPublic);
+            data.OnPhotoLoaded(Activator.CreateInstance(cookie, 48, "p1", (SolmelinAPI.OnPhotoLoaded)((c, img) => got = img)), photo);
+            Assert.Same(photo, got);
         }
 
         [Theory]
@@ -559,6 +598,34 @@ namespace IPPHONE4WINDOWS.Tests
             {
                 sip.UnInit();
             }
+        }
+
+        [Fact]
+        public void SIPWrapper_NewDomainReplacesPorts_TimeoutRegistersOnTheNextPort_UnInitEnds()
+        {
+            Sink sink = new Sink();
+            SIPWrapper sip = new SIPWrapper();
+            FieldInfo port = typeof(SIPWrapper).GetField("m_nSIPPort", Private);
+            Assert.Equal(0, sip.Init(sink));
+            try
+            {
+                sip.SetSIPDomain("old.example.org", "5060", "", 0);
+                sip.SetSIPDomain("sip.solmelin.com", "5070,5080", "", 0);
+                Assert.Equal(5070, port.GetValue(sip));
+                sip.SetAuth("100500", "pw");
+                Assert.Equal(0, sip.Register());
+                Assert.Equal("register 200", sink.Next());
+
+                // A timeout restarts the engine on the next port, with the same account.
+                sip.onRegisterFailure(0, 408, "Request Timeout");
+                Assert.Equal(5080, port.GetValue(sip));
+                Assert.Equal("register 200", sink.Next());
+            }
+            finally
+            {
+                sip.UnInit();
+            }
+            Assert.False(sip.IsInitialized());
         }
 
         [Theory]
