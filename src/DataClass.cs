@@ -1101,15 +1101,16 @@ namespace IPPHONE4WINDOWS
             // Page size for every history request.
             int HistargetSize = 100;
 
-            // The flag is set before the call and only cleared in OnHistory or for an unknown
-            // mode.
+            // The flag is set before the call and cleared in OnHistory, for an unknown mode, or
+            // when the request cannot be started.
             history_requesting = true;
+            int result = 0;
 
             // With no stored records, the request always fetches the newest page without bounds,
             // whatever mode was asked for.
             if (history == null || history.items.Count == 0)
             {
-                SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), "new", "", "", HistargetSize);
+                result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), "new", "", "", HistargetSize);
             }
             else
             {
@@ -1120,12 +1121,12 @@ namespace IPPHONE4WINDOWS
                             // "new" asks for records after the time of items[0], the newest stored
                             // record; "older" asks for records before the time of the last stored
                             // record.
-                            SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, history.items[0].ItemTime, "", HistargetSize);
+                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, history.items[0].ItemTime, "", HistargetSize);
                             break;
                         }
                     case "older":
                         {
-                            SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, "", history.items[history.items.Count - 1].ItemTime, HistargetSize);
+                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, "", history.items[history.items.Count - 1].ItemTime, HistargetSize);
                             break;
                         }
                     default:
@@ -1137,6 +1138,8 @@ namespace IPPHONE4WINDOWS
                         }
                 }
             }
+            if (result != 0)
+                history_requesting = false;
             return 0;
         }
 
