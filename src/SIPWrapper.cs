@@ -204,7 +204,7 @@ namespace IPPHONE4WINDOWS
                 _Transport, 
                 PORTSIP_LOG_LEVEL.PORTSIP_LOG_NONE,
                 "c:\\",
-                (int)MAX_LINES,
+                MAX_LINES,
                 m_sUserAgent,
                 _UseSTUN?m_sSTUNServer:"",
                 _UseSTUN?m_nSTUNPort:0,
@@ -307,12 +307,11 @@ namespace IPPHONE4WINDOWS
                 return;
             }
 
-            int iRet = 0;
             // Empty proxy address and port 0 are what this wrapper passes; the SIPProxy arguments
             // given to SetSIPDomain are not used here.
             string sProxyIP = "";
             int iProxyPort = 0;
-            iRet = _core.setUserInfo(m_sSIPID, 
+            int iRet = _core.setUserInfo(m_sSIPID, 
                                     m_sSIPID, 
                                      m_sSIPID,
                                      m_sPassword, 
@@ -394,7 +393,7 @@ namespace IPPHONE4WINDOWS
                 ReRegisterTime = m_nRegisterTime;
             }
 
-            int iRet = _core.registerServer((int)ReRegisterTime);
+            int iRet = _core.registerServer(ReRegisterTime);
             if (iRet != 0)
             {
                 Logger.getInstance().Error(string.Format("Failed to register on SIP server, reason: {0}", iRet));
@@ -454,13 +453,13 @@ namespace IPPHONE4WINDOWS
 			_core.setAudioJitterBufferLevel(JITTER_BUFFER_LEVEL.JITTER_SIZE_20);
 
             bool bEarlyMedia = true;
-            int _isConference;
-            int iRet = _core.call(dialednum, bEarlyMedia,out _isConference);
+            int nErrorCode;
+            int iRet = _core.call(dialednum, bEarlyMedia,out nErrorCode);
             // The engine's out value is treated as the error code; the returned iRet is stored as
             // the session id.
-            if (_isConference != 0)
+            if (nErrorCode != 0)
             {
-                Logger.getInstance().Error(string.Format("Failed to make outgoing call, reason: {0}", _isConference));
+                Logger.getInstance().Error(string.Format("Failed to make outgoing call, reason: {0}", nErrorCode));
                 return (int)SIPWrapperResult.SWE_FAILED_TO_INIT;
             }
             _CallSessions[_CurrentlyLine].setSessionId(iRet);
@@ -588,7 +587,7 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         public int GetAudioRtpStatistics(int LineId, out int avgJitterMs, out int maxJitterMs, out int discaredPackets)
         {
-            return (int)_core.getAudioRtpStatistics(
+            return _core.getAudioRtpStatistics(
                 _CallSessions[_CurrentlyLine].getSessionId(),
                 out avgJitterMs,
                 out maxJitterMs,
@@ -597,7 +596,7 @@ namespace IPPHONE4WINDOWS
 
         public int GetVideoRtpStatistics(int LineId, out int bytesSent, out int packetsSent, out int bytesReceived, out int packetsReceived)
         {
-            return (int)_core.getVideoRtpStatistics(
+            return _core.getVideoRtpStatistics(
                 _CallSessions[_CurrentlyLine].getSessionId(),
                 out bytesSent,
                 out packetsSent,
@@ -607,17 +606,17 @@ namespace IPPHONE4WINDOWS
 
         public int GetNetworkStatistics(int LineId, out int currentBufferSize, out int preferredBufferSize,
                                                     out int currentPacketLossRate, out int currentDiscardRate,
-                                                    out int currentExpandRate, out int urrentPreemptiveRate,
+                                                    out int currentExpandRate, out int currentPreemptiveRate,
                                                     out int currentAccelerateRate)
         {
-            return (int)_core.getNetworkStatistics(
+            return _core.getNetworkStatistics(
                 _CallSessions[_CurrentlyLine].getSessionId(),
                 out currentBufferSize,
                 out preferredBufferSize,
                 out currentPacketLossRate,
                 out currentDiscardRate,
                 out currentExpandRate,
-                out urrentPreemptiveRate,
+                out currentPreemptiveRate,
                 out currentAccelerateRate);
         }
 
@@ -742,24 +741,24 @@ namespace IPPHONE4WINDOWS
                 return;
             }
 
-            int iPlaybackDeviceNum = _core.getNumOfPlayoutDevices();
-            for (int i = 0; i < iPlaybackDeviceNum; i++)
+            int iDeviceNum = _core.getNumOfPlayoutDevices();
+            for (int i = 0; i < iDeviceNum; i++)
             {
                 StringBuilder sName = new StringBuilder();
                 sName.Length = 256;
                 _core.getPlayoutDeviceName(i, sName, 256);
             }
 
-            iPlaybackDeviceNum = _core.getNumOfRecordingDevices();
-            for (int i = 0; i < iPlaybackDeviceNum; i++)
+            iDeviceNum = _core.getNumOfRecordingDevices();
+            for (int i = 0; i < iDeviceNum; i++)
             {
                 StringBuilder sName = new StringBuilder();
                 sName.Length = 256;
                 _core.getRecordingDeviceName(i, sName, 256);
             }
 
-            iPlaybackDeviceNum = _core.getNumOfVideoCaptureDevices();
-            for (int i = 0; i < iPlaybackDeviceNum; i++)
+            iDeviceNum = _core.getNumOfVideoCaptureDevices();
+            for (int i = 0; i < iDeviceNum; i++)
             {
                 StringBuilder sName = new StringBuilder();
                 sName.Length = 256;
@@ -864,15 +863,13 @@ namespace IPPHONE4WINDOWS
                 sName.Capacity = 2048;
                 if (_core.getPlayoutDeviceName(i, sName, sName.Capacity) == (int)SIPWrapperResult.SWE_SUCCESS)
                 {
-                    string sNameStr = sName.ToString();
-                    sNameStr = UtilsClass.DecodeString(sNameStr, Encoding.UTF8, Encoding.Default);
-                    playbacks[i] = sNameStr;
+                    playbacks[i] = UtilsClass.DecodeString(sName.ToString(), Encoding.UTF8, Encoding.Default);
                 }
             }
         }
         public int SetAudioDevices(int RecorderId, int SpeakerId)
         {
-            return (int)_core.setAudioDeviceId(RecorderId, SpeakerId);
+            return _core.setAudioDeviceId(RecorderId, SpeakerId);
         }
 
         public bool IsRegistered()
@@ -970,14 +967,12 @@ namespace IPPHONE4WINDOWS
             int freeLine = FindFreeLine();
             if (freeLine < 0)
             {
-                string sContentType = "Busy here";
-                _core.rejectCall(sessionId, 486, sContentType);
+                _core.rejectCall(sessionId, 486, "Busy here");
                 return 0;
             }
             if (m_bDND)
             {
-                string sContentType = "Busy here";
-                _core.rejectCall(sessionId, 486, sContentType);
+                _core.rejectCall(sessionId, 486, "Busy here");
                 // Clears the ringing mark FindFreeLine just set.
                 _CallSessions[_CurrentlyLine].reset();
                 return 0;
