@@ -16,7 +16,7 @@ namespace IPPHONE4WINDOWS
         }
         public override string ToString()
         {
-            return this.m_sMessage + " " + this.m_nCount.ToString(); ;
+            return this.m_sMessage + " " + this.m_nCount.ToString();
         }
     }
 }

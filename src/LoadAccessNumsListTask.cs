@@ -35,7 +35,7 @@ namespace IPPHONE4WINDOWS {
             case "city": ANI.City = child.InnerText; break;
             case "service": ANI.Service = child.InnerText; break;
             // Only the exact text "1" marks the default number; "true" or "01" read as false.
-            case "default": ANI.IsDefault = Convert.ToBoolean((child.InnerText == "1")); break;
+            case "default": ANI.IsDefault = child.InnerText == "1"; break;
             case "ext": ANI.Ext = child.InnerText; break;
             case "fullnumber": ANI.FullNumber = child.InnerText; break;
             case "formated": ANI.Formated = child.InnerText; break;
@@ -46,7 +46,7 @@ namespace IPPHONE4WINDOWS {
           ANLResult.items.Add(ANI);
       }
       // Process result
-      SolmelinAPIResult cr = ANLResult as SolmelinAPIResult;
+      SolmelinAPIResult cr = ANLResult;
       FindResultCode(xd, ref cr);
       // Call callback function
       try {

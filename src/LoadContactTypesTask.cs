@@ -16,16 +16,16 @@ namespace IPPHONE4WINDOWS
         public override void DoTask()
         {            
             XmlDocument doc = LoadResult(Url);
-            ContactTypesResult pir = new ContactTypesResult();
+            ContactTypesResult ctr = new ContactTypesResult();
 
             if (doc == null)
             {
-                pir.Code = 500;
-                pir.Desc = "Failed to connect to server";
+                ctr.Code = 500;
+                ctr.Desc = "Failed to connect to server";
 
                 try
                 {
-                    cbk(this.Cookie, pir);
+                    cbk(this.Cookie, ctr);
                 }
                 catch { }
                 return;
@@ -62,10 +62,10 @@ namespace IPPHONE4WINDOWS
                 // Entries without a positive id are dropped, so a missing id (0) never reaches the
                 // list.
                 if(contact.Id > 0)
-                    pir.items.Add(contact);
+                    ctr.items.Add(contact);
             }
 
-            SolmelinAPIResult res = pir;
+            SolmelinAPIResult res = ctr;
 
             FindResultCode(doc, ref res);
 
@@ -73,7 +73,7 @@ namespace IPPHONE4WINDOWS
             {
                 Logger.getInstance().Info("Call '" + TaskName + "' callback function");
 
-                cbk(this.Cookie, pir);               
+                cbk(this.Cookie, ctr);               
             }
             catch
             {

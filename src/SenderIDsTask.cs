@@ -38,9 +38,7 @@ namespace IPPHONE4WINDOWS
 
             Logger.getInstance().Info("Process '" + this.TaskName + "' result from API");
 
-            XmlNodeList nodes = null;
-
-            nodes = doc.GetElementsByTagName("SenderID");
+            XmlNodeList nodes = doc.GetElementsByTagName("SenderID");
 
             foreach (XmlNode node in nodes)
             {

@@ -37,17 +37,17 @@ namespace IPPHONE4WINDOWS {
     public override void DoTask() {
       SortedDictionary <string, Image> Result = new SortedDictionary<string, Image>();
       try {
-        foreach (KeyValuePair<string, string> dokv in Urls) { 
+        foreach (KeyValuePair<string, string> kvp in Urls) { 
           Image image = null;
           try {
-            image = LoadImage(dokv.Value);
+            image = LoadImage(kvp.Value);
           } catch { }
           // Add throws on a duplicate key, but SortedDictionary keys are unique, so each key is
           // called back once.
-          Result.Add(dokv.Key, image);
+          Result.Add(kvp.Key, image);
           // Call callback function; one that fails does not stop the images after it.
           try {
-            cbk(Cookie, dokv.Key, image);
+            cbk(Cookie, kvp.Key, image);
           } catch {
             Logger.getInstance().Error("Failed to call '" + TaskName + "' callback function");
           }

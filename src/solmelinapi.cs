@@ -147,8 +147,7 @@ namespace IPPHONE4WINDOWS
             if (sLang.Length > 0) { api_params.Add("ulang", sLang); }
 
             //build URL and signature
-            string sURL = sBaseUrl + sAPI + "?" + buildUrlParamsWithSignature(api_params, sPassword, bSignature);
-            return sURL;
+            return sBaseUrl + sAPI + "?" + buildUrlParamsWithSignature(api_params, sPassword, bSignature);
         }
         public string buildAnonymousFinalUrl(string sAPI, SortedDictionary<string, string> api_params)
         {
@@ -156,8 +155,7 @@ namespace IPPHONE4WINDOWS
             if (sAgent.Length > 0) { api_params.Add("agent", sAgent); }
 
             //build URL
-            string sURL = sBaseUrl + sAPI + "?" + buildUrlParamsWithSignature(api_params, sPassword, false);
-            return sURL;
+            return sBaseUrl + sAPI + "?" + buildUrlParamsWithSignature(api_params, sPassword, false);
         }
 
         public string BuildUrl4PhotoByPhone(string sPhone, int nSize = 60)
