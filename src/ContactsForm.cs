@@ -120,15 +120,15 @@ namespace IPPHONE4WINDOWS
 			// The hit band is 24 pixels centred on the clicked row's middle, where DrawItem puts
 			// the icons. With AvatarSize 48 and padding 2 that is offsets 14 to 38 in the row.
 			Rectangle row = lbContacts.GetItemRectangle(index);
-			int heightSections = e.Location.Y - row.Y;
+			int offsetY = e.Location.Y - row.Y;
 			int fromSectionY = row.Height / 2 - 12;
 			int toSectionY = row.Height / 2 + 12;
 			int pointX = e.Location.X;
 			// CallBtnX and SMSBtnX are set only while a person row is drawn, and they stay 0 until
 			// then. With width 288, call is x 237..261 and SMS is x 263 onward.
-			bool clickedCall = heightSections >= fromSectionY && heightSections <= toSectionY 
+			bool clickedCall = offsetY >= fromSectionY && offsetY <= toSectionY 
 				&& (pointX > CallBtnX && pointX < SMSBtnX);
-			bool clickedSMS = heightSections >= fromSectionY && heightSections <= toSectionY
+			bool clickedSMS = offsetY >= fromSectionY && offsetY <= toSectionY
 				&& (pointX > SMSBtnX);
 			if (clickedCall)
 				Program.GetMainForm().CallTo(number);
@@ -193,7 +193,7 @@ namespace IPPHONE4WINDOWS
 
 				if (lbContacts.Items[e.Index] is NoContentListBoxItem || lbContacts.Items[e.Index] is ErrorListBoxItem) {
 					e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-					e.Graphics.DrawString(lbContacts.Items[e.Index].ToString() as string, boldNameFont, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width-2, e.Bounds.Height), drawFormat);
+					e.Graphics.DrawString(lbContacts.Items[e.Index].ToString(), boldNameFont, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width-2, e.Bounds.Height), drawFormat);
 					return;
 				}
 
@@ -205,12 +205,12 @@ namespace IPPHONE4WINDOWS
 				if (lbContacts.Items[e.Index] is ItemCountListBoxItem) {
 					StringFormat centerStringFormat = new StringFormat() { Alignment=StringAlignment.Center};
 					e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-					e.Graphics.DrawString(lbContacts.Items[e.Index].ToString() as string, boldNameFont, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height), centerStringFormat);
+					e.Graphics.DrawString(lbContacts.Items[e.Index].ToString(), boldNameFont, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height), centerStringFormat);
 					return;
 				}
 
 				string name = person.DisplayedName;
-				string kind = person.numbers.Count > 0 && person.numbers[0].Type >= 100 && person.numbers[0].Type < 300 ? person.numbers[0].Contact : "";
+				string number = person.numbers.Count > 0 && person.numbers[0].Type >= 100 && person.numbers[0].Type < 300 ? person.numbers[0].Contact : "";
 
 				if (ThemeClass.getInstance().DrawLBItemRectangle(sender, e, false)) {
 					is_selected = true;
@@ -228,14 +228,14 @@ namespace IPPHONE4WINDOWS
 				CallBtnX = e.Bounds.Width - 52;
 				SMSBtnX = e.Bounds.Width - 26;
 
-				if (kind.Length > 0) {
+				if (number.Length > 0) {
 					// The 12-pixel offset matches the ±12 band tested in the click handler.
 					int imageLocation = e.Bounds.Y + e.Bounds.Height / 2 - 12;
 					// The " ..." suffix marks that the contact has more than one number.
 					if (person.numbers.Count > 1) {
-						kind += " ...";
+						number += " ...";
 					} 
-					e.Graphics.DrawString(kind, telKindFont,
+					e.Graphics.DrawString(number, telKindFont,
 						new SolidBrush(fontColor),
 						new RectangleF(imgSize + 2 + 2 * ThemeClass.getInstance().AvatarPadding, e.Bounds.Y+30+ThemeClass.getInstance().AvatarPadding, nameWidth, 14), drawFormat);
 					e.Graphics.DrawImage(DataClass.getInstance().GetContactActionImg(0, is_selected), CallBtnX, imageLocation);
@@ -322,12 +322,12 @@ namespace IPPHONE4WINDOWS
 						Program.GetMainForm().CallTo(person.numbers[0].Contact);
 				}
 			}
-			else if (Char.IsLetterOrDigit((char)(int)e.KeyCode) && e.KeyCode <= Keys.Z)
+			else if (Char.IsLetterOrDigit((char)e.KeyCode) && e.KeyCode <= Keys.Z)
 			{
 				// The key code is used as a character, so the letter A appends 'A' (65). Case
 				// doesn't matter because the filter lowercases. Codes above Z, such as the keypad
 				// and function keys, are not characters and add nothing.
-				txtSearch.Text += (char)(int)e.KeyCode;
+				txtSearch.Text += (char)e.KeyCode;
 				txtSearch.Focus();
 				// Putting the caret at the end keeps the next keystrokes appending.
 				txtSearch.SelectionStart = txtSearch.Text.Length;

@@ -511,10 +511,10 @@ namespace IPPHONE4WINDOWS
                 {
                     Phone = Phone.Substring(1);
                 }
-                PersonInfo people = GetPersonByPhone(Phone);
-                if (people != null)
+                PersonInfo person = GetPersonByPhone(Phone);
+                if (person != null)
                 {
-                    return GetImageByUID(people.PersonUid, Size, cbk);
+                    return GetImageByUID(person.PersonUid, Size, cbk);
                 }
             }
             catch
@@ -1099,7 +1099,7 @@ namespace IPPHONE4WINDOWS
                 return 0;
 
             // Page size for every history request.
-            int HistargetSize = 100;
+            int HistPageSize = 100;
 
             // The flag is set before the call and cleared in OnHistory, for an unknown mode, or
             // when the request cannot be started.
@@ -1110,7 +1110,7 @@ namespace IPPHONE4WINDOWS
             // whatever mode was asked for.
             if (history == null || history.items.Count == 0)
             {
-                result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), "new", "", "", HistargetSize);
+                result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), "new", "", "", HistPageSize);
             }
             else
             {
@@ -1121,12 +1121,12 @@ namespace IPPHONE4WINDOWS
                             // "new" asks for records after the time of items[0], the newest stored
                             // record; "older" asks for records before the time of the last stored
                             // record.
-                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, history.items[0].ItemTime, "", HistargetSize);
+                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, history.items[0].ItemTime, "", HistPageSize);
                             break;
                         }
                     case "older":
                         {
-                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, "", history.items[history.items.Count - 1].ItemTime, HistargetSize);
+                            result = SolmelinAPI.getInstance().GetHistory(new SolmelinAPI.OnHistory(OnHistory), mode, "", history.items[history.items.Count - 1].ItemTime, HistPageSize);
                             break;
                         }
                     default:

@@ -183,7 +183,7 @@ namespace IPPHONE4WINDOWS
 
                     if (newDate)
                     {
-                        itemHeight = 20;
+                        itemHeight = ThemeClass.getInstance().HeaderHeight;
                     }
 
                     e.ItemHeight = DataClass.getInstance().AvatarSize + itemHeight + 2*ThemeClass.getInstance().AvatarPadding;
@@ -260,7 +260,7 @@ namespace IPPHONE4WINDOWS
 
                 if (newDate)
                 {
-                    paddingBetweenDateAndContent = 20;
+                    paddingBetweenDateAndContent = ThemeClass.getInstance().HeaderHeight;
                     // The header text comes from DateTime.Parse, which reads the current culture.
                     // The grouping above compares raw substrings, so these two can disagree on
                     // ItemTime strings in unusual formats.

@@ -425,21 +425,21 @@ namespace IPPHONE4WINDOWS
             {
                 // A plan ID of 0 means no listed plan matched the selected name. In that case
                 // nothing is sent, so only IDs greater than 0 reach setTPlan.
-                int planindex = 0;
+                int planid = 0;
                 string planname = cbTariffPlans.SelectedItem as string;
                 foreach (var item in TariffPlans.TariffPlans)
                 {
                     if (item.Name == planname)
                     {
-                        planindex = item.ID;
+                        planid = item.ID;
                         break;
                     }
                 }
 
-                if (planindex > 0)
+                if (planid > 0)
                 {
                     picLoading.Show();
-                    SolmelinAPI.getInstance().setTPlan(new SolmelinAPI.OnSetTPlan(OnSetTPlan), null, planindex);
+                    SolmelinAPI.getInstance().setTPlan(new SolmelinAPI.OnSetTPlan(OnSetTPlan), null, planid);
                 }
             }                        
         }

@@ -262,10 +262,10 @@ namespace IPPHONE4WINDOWS
         /// </summary>
         private void timerMic_Tick(object sender, EventArgs e)
         {
-            int t = 0, P = 0;
-            SIPWrapper.getInstance().GetDynamicVolume(out P, out t);
+            int speakerlevel = 0, miclevel = 0;
+            SIPWrapper.getInstance().GetDynamicVolume(out speakerlevel, out miclevel);
 
-            pgbMicValue.Value = t;
+            pgbMicValue.Value = miclevel;
         }
 
         /// <summary>
