@@ -13,7 +13,7 @@ using Xunit;
 
 namespace IPPHONE4WINDOWS.Tests
 {
-    // One short test a job of ../shared/JOBS.md, through the program's own classes as MainForm joins them.
+    // One short test for each thing the program does for its user, through its own classes as MainForm joins them.
     [Collection("app")]
     public class JobTests
     {
