@@ -585,13 +585,13 @@ namespace IPPHONE4WINDOWS
         /// <summary>
         /// The statistics getters all read the current line's session; LineId is not used.
         /// </summary>
-        public int GetAudioRtpStatistics(int LineId, out int avgJitterMs, out int maxJitterMs, out int discaredPackets)
+        public int GetAudioRtpStatistics(int LineId, out int avgJitterMs, out int maxJitterMs, out int discardedPackets)
         {
             return _core.getAudioRtpStatistics(
                 _CallSessions[_CurrentlyLine].getSessionId(),
                 out avgJitterMs,
                 out maxJitterMs,
-                out discaredPackets);
+                out discardedPackets);
         }
 
         public int GetVideoRtpStatistics(int LineId, out int bytesSent, out int packetsSent, out int bytesReceived, out int packetsReceived)
