@@ -1128,8 +1128,7 @@ namespace IPPHONE4WINDOWS
                     if (MaxMicValue < miclevel)
                         MaxMicValue = miclevel;
 
-                    DateTime dt = DateTime.Now;
-                    System.TimeSpan ts = dt.Subtract(AnswerTime);
+                    System.TimeSpan ts = DateTime.Now.Subtract(AnswerTime);
                     // Format and display the TimeSpan value.
                     lblCallState.Text = MainForm.GetLocString("CONVERSATION") + " " + ts.ToString("c").Substring(0, 8);
 
@@ -1153,23 +1152,23 @@ namespace IPPHONE4WINDOWS
                         }
                     }
 
-                    int octetsReceived = 0;
-                    int octetsSent = 0;
-                    int receiverLossRate = 0;
-                    SIPWrapper.getInstance().GetAudioRtpStatistics(0, out octetsReceived, out octetsSent, out receiverLossRate);
-                    lblRTPStat.Text = octetsReceived.ToString() + "/" + octetsSent.ToString() + "/" + receiverLossRate.ToString();
+                    int avgJitterMs = 0;
+                    int maxJitterMs = 0;
+                    int discardedPackets = 0;
+                    SIPWrapper.getInstance().GetAudioRtpStatistics(0, out avgJitterMs, out maxJitterMs, out discardedPackets);
+                    lblRTPStat.Text = avgJitterMs.ToString() + "/" + maxJitterMs.ToString() + "/" + discardedPackets.ToString();
 
-                    int bytesSent = 0;
-                    int packetsSent = 0;
-                    int packetsReceived = 0;
-                    int packetsLost = 0;
-                    int fractionLost = 0;
-                    int jitterMs = 0;
-                    int RTT = 0;
+                    int currentBufferSize = 0;
+                    int preferredBufferSize = 0;
+                    int currentPacketLossRate = 0;
+                    int currentDiscardRate = 0;
+                    int currentExpandRate = 0;
+                    int currentPreemptiveRate = 0;
+                    int currentAccelerateRate = 0;
                     // This overwrites the RTP text set just above, so the label ends up showing
                     // the network statistics.
-                    SIPWrapper.getInstance().GetNetworkStatistics(0, out bytesSent, out packetsSent, out packetsReceived, out packetsLost, out fractionLost, out jitterMs, out RTT);
-                    lblRTPStat.Text = bytesSent.ToString() + "/" + packetsSent.ToString() + "/" + packetsReceived.ToString() + "/" + packetsLost.ToString() + "/" + fractionLost.ToString() + "/" + jitterMs.ToString() + "/" + RTT.ToString();
+                    SIPWrapper.getInstance().GetNetworkStatistics(0, out currentBufferSize, out preferredBufferSize, out currentPacketLossRate, out currentDiscardRate, out currentExpandRate, out currentPreemptiveRate, out currentAccelerateRate);
+                    lblRTPStat.Text = currentBufferSize.ToString() + "/" + preferredBufferSize.ToString() + "/" + currentPacketLossRate.ToString() + "/" + currentDiscardRate.ToString() + "/" + currentExpandRate.ToString() + "/" + currentPreemptiveRate.ToString() + "/" + currentAccelerateRate.ToString();
 
                     break;
                 // Hangup runs as two timer steps. The first tick switches to CS_AFTER_CALL and
