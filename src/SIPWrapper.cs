@@ -1329,18 +1329,18 @@ namespace IPPHONE4WINDOWS
             {
                 return 0;
             }
-            String sRetValue = tone.ToString();
-            if (sRetValue == "10")
+            String sTone = tone.ToString();
+            if (sTone == "10")
             {
-                sRetValue = "*";
+                sTone = "*";
             }
-            else if (sRetValue == "11")
+            else if (sTone == "11")
             {
-                sRetValue = "#";
+                sTone = "#";
             }
             if (m_Sink != null)
             {
-                m_Sink.onRecvDtmfTone(index, sessionId, sRetValue[0]);
+                m_Sink.onRecvDtmfTone(index, sessionId, sTone[0]);
             }
             return 0;
         }
