@@ -172,13 +172,13 @@ namespace IPPHONE4WINDOWS
                     e.Graphics.FillRectangle(new SolidBrush(ThemeClass.getInstance().SelectedItemBkColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height+1);
                 }
 
-                Font fntRegular = new Font(this.Font, FontStyle.Bold);
+                Font fntBold = new Font(this.Font, FontStyle.Bold);
                 Font fntSMRegular = new Font(this.Font, FontStyle.Regular);
                 SolidBrush txBrush = new SolidBrush(TextColor);
 
                 string strTypeDesc = DataClass.getInstance().GetContactTypeDescc(itm.Type);
 
-                e.Graphics.DrawString(itm.Contact, fntRegular, txBrush, new RectangleF(36 , e.Bounds.Y+2, e.Bounds.Width-120, 16), sfmt);
+                e.Graphics.DrawString(itm.Contact, fntBold, txBrush, new RectangleF(36 , e.Bounds.Y+2, e.Bounds.Width-120, 16), sfmt);
                 e.Graphics.DrawString(strTypeDesc, fntSMRegular, txBrush, new RectangleF(36 , e.Bounds.Y + 20, e.Bounds.Width - 10, 16), sfmt);
                 
                 CallBtnX = e.Bounds.Width - 52;
@@ -220,11 +220,11 @@ namespace IPPHONE4WINDOWS
 
             ContactInfo itm = this.lbPersonContacts.Items[index] as ContactInfo;
 
-            int selHight = e.Location.Y % 36;
+            int offsetY = e.Location.Y % 36;
             int x = e.Location.X;
 
-            bool isCall = (selHight >= 6 && selHight <= 32) && (x > this.CallBtnX && x < this.SMSBtnX);
-            bool isSMS = (selHight >= 6 && selHight <= 32) && (x > this.SMSBtnX);
+            bool isCall = (offsetY >= 6 && offsetY <= 32) && (x > this.CallBtnX && x < this.SMSBtnX);
+            bool isSMS = (offsetY >= 6 && offsetY <= 32) && (x > this.SMSBtnX);
 
             if (isCall)
             {
@@ -302,14 +302,14 @@ namespace IPPHONE4WINDOWS
 
             try
             {
-                Font fntRegular = new Font(this.Font, FontStyle.Bold);
+                Font fntBold = new Font(this.Font, FontStyle.Bold);
                 StringFormat sfmt = new StringFormat();
                 sfmt.Alignment = StringAlignment.Near;
 
                 if (lbHistory.Items[e.Index] is NoContentListBoxItem || lbHistory.Items[e.Index] is ErrorListBoxItem)
                 {
                     e.Graphics.FillRectangle(new SolidBrush(SystemColors.Window), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                    e.Graphics.DrawString(lbHistory.Items[e.Index].ToString(), fntRegular, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height), sfmt);
+                    e.Graphics.DrawString(lbHistory.Items[e.Index].ToString(), fntBold, new SolidBrush(SystemColors.WindowText), new RectangleF(2, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height), sfmt);
                     return;
                 }
 
@@ -351,7 +351,7 @@ namespace IPPHONE4WINDOWS
                         break;
                 }
 
-                e.Graphics.DrawString(num, fntRegular, txBrush, new RectangleF(36, e.Bounds.Y + 2, e.Bounds.Width - 46, 16), sfmt);
+                e.Graphics.DrawString(num, fntBold, txBrush, new RectangleF(36, e.Bounds.Y + 2, e.Bounds.Width - 46, 16), sfmt);
                 e.Graphics.DrawString(date + ", " + duration, fntRegular2, txBrush2, new RectangleF(36, e.Bounds.Y + 20, e.Bounds.Width - 46, 16), sfmt);
 
 
@@ -407,11 +407,11 @@ namespace IPPHONE4WINDOWS
             HistoryResult.Item itm = this.lbHistory.Items[index] as HistoryResult.Item;
             string num = itm.Direction == "IN" ? itm.Ani : itm.Dnis;
 
-            int selHight = e.Location.Y % 36;
+            int offsetY = e.Location.Y % 36;
             int x = e.Location.X;
 
-            bool isCall = (selHight >= 6 && selHight <= 32) && (x > this.CallBtnX && x < this.SMSBtnX);
-            bool isSMS = (selHight >= 6 && selHight <= 32) && (x > this.SMSBtnX);
+            bool isCall = (offsetY >= 6 && offsetY <= 32) && (x > this.CallBtnX && x < this.SMSBtnX);
+            bool isSMS = (offsetY >= 6 && offsetY <= 32) && (x > this.SMSBtnX);
 
             int type = person.FindContactType(num);
 

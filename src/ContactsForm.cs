@@ -185,7 +185,7 @@ namespace IPPHONE4WINDOWS
 				drawFormat.Alignment = StringAlignment.Near;
 				Font boldNameFont = new Font(Font, FontStyle.Bold);
 				Font nameFont = new Font(Font.FontFamily, 12.0f, FontStyle.Regular);
-				Font telKindFont = new Font(Font, FontStyle.Regular);
+				Font numberFont = new Font(Font, FontStyle.Regular);
 				SolidBrush darkBlue = new SolidBrush(Color.FromArgb(45, 131, 218));
 				LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, Color.FromArgb(121, 187, 255),
 					Color.FromArgb(65, 151, 238), LinearGradientMode.Vertical);
@@ -235,7 +235,7 @@ namespace IPPHONE4WINDOWS
 					if (person.numbers.Count > 1) {
 						number += " ...";
 					} 
-					e.Graphics.DrawString(number, telKindFont,
+					e.Graphics.DrawString(number, numberFont,
 						new SolidBrush(fontColor),
 						new RectangleF(imgSize + 2 + 2 * ThemeClass.getInstance().AvatarPadding, e.Bounds.Y+30+ThemeClass.getInstance().AvatarPadding, nameWidth, 14), drawFormat);
 					e.Graphics.DrawImage(DataClass.getInstance().GetContactActionImg(0, is_selected), CallBtnX, imageLocation);

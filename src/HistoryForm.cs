@@ -149,7 +149,7 @@ namespace IPPHONE4WINDOWS
                 else
                 {
                     HistoryResult.Item item = lbHistory.Items[e.Index] as HistoryResult.Item;
-                    int itemHeight = 0;
+                    int headerHeight = 0;
 
                     bool newDate = false;
 
@@ -183,10 +183,10 @@ namespace IPPHONE4WINDOWS
 
                     if (newDate)
                     {
-                        itemHeight = ThemeClass.getInstance().HeaderHeight;
+                        headerHeight = ThemeClass.getInstance().HeaderHeight;
                     }
 
-                    e.ItemHeight = DataClass.getInstance().AvatarSize + itemHeight + 2*ThemeClass.getInstance().AvatarPadding;
+                    e.ItemHeight = DataClass.getInstance().AvatarSize + headerHeight + 2*ThemeClass.getInstance().AvatarPadding;
                     e.ItemWidth = lbHistory.Width;
                 }
             }

@@ -247,7 +247,7 @@ namespace IPPHONE4WINDOWS
                     LinearGradientBrush backBrush = new LinearGradientBrush(e.Bounds,
                         Color.FromArgb(121, 187, 255), Color.FromArgb(65, 151, 238), LinearGradientMode.Vertical);
 
-                    Color backBrushText = ThemeClass.getInstance().ItemTextColor;
+                    Color textColor = ThemeClass.getInstance().ItemTextColor;
 
                     // The colours depend on the Focus state. The fill is one pixel taller than the
                     // bounds so adjacent rows leave no visible gap.
@@ -257,13 +257,13 @@ namespace IPPHONE4WINDOWS
                     }
                     else
                     {
-                        backBrushText = ThemeClass.getInstance().SelectedItemTextColor;
+                        textColor = ThemeClass.getInstance().SelectedItemTextColor;
                         e.Graphics.FillRectangle(new SolidBrush(ThemeClass.getInstance().SelectedItemBkColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height + 1);
                     }
 
                     Font f1 = new Font(this.Font, FontStyle.Bold);
                     Font f2 = new Font(this.Font, FontStyle.Regular);
-                    SolidBrush textbrush = new SolidBrush(backBrushText);
+                    SolidBrush textbrush = new SolidBrush(textColor);
                     SolidBrush redbrush = new SolidBrush(Color.Red);
                     SolidBrush yellowbrush = new SolidBrush(Color.DarkOrange);
 
@@ -312,7 +312,7 @@ namespace IPPHONE4WINDOWS
                     LinearGradientBrush backBrush = new LinearGradientBrush(e.Bounds,
                         Color.FromArgb(121, 187, 255), Color.FromArgb(65, 151, 238), LinearGradientMode.Vertical);
 
-                    Color backBrushText = ThemeClass.getInstance().ItemTextColor;
+                    Color textColor = ThemeClass.getInstance().ItemTextColor;
 
                     if ((e.State & DrawItemState.Focus) == 0)
                     {
@@ -320,13 +320,13 @@ namespace IPPHONE4WINDOWS
                     }
                     else
                     {
-                        backBrushText = ThemeClass.getInstance().SelectedItemTextColor;
+                        textColor = ThemeClass.getInstance().SelectedItemTextColor;
                         e.Graphics.FillRectangle(new SolidBrush(ThemeClass.getInstance().SelectedItemBkColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height+1);
                     }
 
                     Font f1 = new Font(this.Font, FontStyle.Bold);
                     Font f2 = new Font(this.Font, FontStyle.Regular);
-                    SolidBrush textbrush = new SolidBrush(backBrushText);
+                    SolidBrush textbrush = new SolidBrush(textColor);
                     SolidBrush redbrush = new SolidBrush(Color.Red);
                     SolidBrush yellowbrush = new SolidBrush(Color.DarkOrange);
 
@@ -357,7 +357,7 @@ namespace IPPHONE4WINDOWS
                     ContactInfo item = lbContacts.Items[e.Index] as ContactInfo;
                     if (item == null) return;
 
-                    Color backBrushText = ThemeClass.getInstance().ItemTextColor;
+                    Color textColor = ThemeClass.getInstance().ItemTextColor;
 
                     if ((e.State & DrawItemState.Focus) == 0)
                     {
@@ -370,7 +370,7 @@ namespace IPPHONE4WINDOWS
                     }
                     else
                     {
-                        backBrushText = ThemeClass.getInstance().SelectedItemTextColor;
+                        textColor = ThemeClass.getInstance().SelectedItemTextColor;
                         e.Graphics.FillRectangle(new SolidBrush(ThemeClass.getInstance().SelectedItemBkColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height + 1);
                     }
 
@@ -385,7 +385,7 @@ namespace IPPHONE4WINDOWS
                         Color.FromArgb(121, 187, 255), Color.FromArgb(65, 151, 238), LinearGradientMode.Vertical);
                     
                     
-                    SolidBrush textbrush = new SolidBrush(backBrushText);
+                    SolidBrush textbrush = new SolidBrush(textColor);
                     SolidBrush redbrush = new SolidBrush(Color.Red);
                     SolidBrush yellowbrush = new SolidBrush(Color.DarkOrange);
 
