@@ -39,11 +39,11 @@ namespace IPPHONE4WINDOWS
             ContactInfo contact = null;
             XmlNodeList nodes = doc.GetElementsByTagName("person");
 
-            foreach (XmlNode conNode in nodes)
+            foreach (XmlNode node in nodes)
             {
                 PersonInfo pi = new PersonInfo();
 
-                foreach (XmlNode personNode in conNode.ChildNodes)
+                foreach (XmlNode personNode in node.ChildNodes)
                 {
                     
                     switch (personNode.Name)

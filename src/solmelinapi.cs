@@ -193,7 +193,7 @@ namespace IPPHONE4WINDOWS
         public delegate void OnUserBalance(object Cookie, UserBalanceResult user_balance);
         public delegate void OnSenderIDs(object Cookie, SenderIDsResult senderIDs);
         public delegate void OnPhotoLoaded(object Cookie, System.Drawing.Image img);
-        public delegate void OnOnePhotoLoaded(object Cookie, string UID, Image imgs);
+        public delegate void OnOnePhotoLoaded(object Cookie, string UID, Image img);
         public delegate void OnPersonsLoaded(object Cookie, PersonsInfoResult persons);
         public delegate void OnSetTPlan(object Cookie, SetTPlanResult result);
         public delegate void OnTariffsPlans(object Cookie, TariffPlansResult TariffPlans);
